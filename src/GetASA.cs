@@ -1,0 +1,360 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace Binding_Sites_Prediction
+{
+    partial class GetASA
+    {  
+        private string str="";
+        private string[] seqs=null, length_chains=null;
+
+        #region HBDLL4(1)
+        /// <summary>
+        /// The native entry point receives the input structure path and the output path; CalCASA
+        /// reads that output file after the call.
+        /// </summary>
+        [System.Runtime.InteropServices.DllImport("HBDLL4(1)", EntryPoint = "dsRUN",
+         CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
+        public static extern int dsRUN(string[] cstr, int size);
+        #endregion
+
+        //氨基酸序列
+        //function:得到最大的ASA
+        public string MaximumASA(string str_sequence)
+        {
+            string[] seqs = str_sequence.Split(' ');
+            for (int i = 0; i < seqs.Length; i++)
+            {
+                switch (seqs[i].Trim())
+                {
+                    case "A":
+                        MaxASA += "106\n";
+                        break;
+                    case "R":
+                        MaxASA += "248\n";
+                        break;
+                    case "N":
+                        MaxASA += "157\n";
+                        break;
+                    case "D":
+                        MaxASA += "163\n";
+                        break;
+                    case "C":
+                        MaxASA += "135\n";
+                        break;
+                    case "Q":
+                        MaxASA += "198\n";
+                        break;
+                    case "E":
+                        MaxASA += "194\n";
+                        break;
+                    case "G":
+                        MaxASA += "84\n";
+                        break;
+                    case "H":
+                        MaxASA += "184\n";
+                        break;
+                    case "I":
+                        MaxASA += "169\n";
+                        break;
+                    case "L":
+                        MaxASA += "164\n";
+                        break;
+                    case "K":
+                        MaxASA += "205\n";
+                        break;
+                    case "M":
+                        MaxASA += "188\n";
+                        break;
+                    case "F":
+                        MaxASA += "197\n";
+                        break;
+                    case "P":
+                        MaxASA += "136\n";
+                        break;
+                    case "S":
+                        MaxASA += "130\n";
+                        break;
+                    case "T":
+                        MaxASA += "142\n";
+                        break;
+                    case "W":
+                        MaxASA += "227\n";
+                        break;
+                    case "Y":
+                        MaxASA += "222\n";
+                        break;
+                    case "V":
+                        MaxASA += "142\n";
+                        break;
+                    case "a":
+                        MaxASA += "106\n";
+                        break;
+                    case "r":
+                        MaxASA += "248\n";
+                        break;
+                    case "n":
+                        MaxASA += "157\n";
+                        break;
+                    case "d":
+                        MaxASA += "163\n";
+                        break;
+                    case "c":
+                        MaxASA += "135\n";
+                        break;
+                    case "q":
+                        MaxASA += "198\n";
+                        break;
+                    case "e":
+                        MaxASA += "194\n";
+                        break;
+                    case "g":
+                        MaxASA += "84\n";
+                        break;
+                    case "h":
+                        MaxASA += "184\n";
+                        break;
+                    case "i":
+                        MaxASA += "169\n";
+                        break;
+                    case "l":
+                        MaxASA += "164\n";
+                        break;
+                    case "k":
+                        MaxASA += "205\n";
+                        break;
+                    case "m":
+                        MaxASA += "188\n";
+                        break;
+                    case "f":
+                        MaxASA += "197\n";
+                        break;
+                    case "p":
+                        MaxASA += "136\n";
+                        break;
+                    case "s":
+                        MaxASA += "130\n";
+                        break;
+                    case "t":
+                        MaxASA += "142\n";
+                        break;
+                    case "w":
+                        MaxASA += "227\n";
+                        break;
+                    case "y":
+                        MaxASA += "222\n";
+                        break;
+                    case "v":
+                        MaxASA += "142\n";
+                        break;
+                    case "!*":
+                        MaxASA += "0\n";
+                        break;
+                    case "b":
+                        MaxASA += "0\n";
+                        break;
+                    case "!":
+                        MaxASA += "0\n";
+                        break;
+                    default:
+                        break;
+                }
+            }
+            return MaxASA;
+        }
+
+        //function:得到相对ASA
+        //pdd文件的完整路径；碱基所在的链名；pdb文件的名称；氨基酸序列；链数
+        public string CalCASA( string file_name,string name_chains,string str_header,string str_sequence,string num_chains )
+        {
+            string[] dllstr = new string[2];
+            int num_chains_i = 0; //序列中的起始下标
+
+            string[] pdb_chains = Div_pdb(file_name, name_chains); //每条链中对应的坐标写到文件中
+            // Spaces are removed so each character is one chain name, and the loop index matches
+            // the pdb_chains order.
+            name_chains = name_chains.Replace(" ", ""); 
+
+            //ASA
+
+            string[] str_num_chains = num_chains.Split(' '); //存放每条链的序列碱基数
+            num_chains_i = 0; //序列中的起始下标
+
+            //注意数组下标所在位置以及值
+            for (int i = 0; i <= name_chains.Length - 1; i++)
+            {
+                string fileName = str_header + "_" + name_chains[i].ToString() + ".pdb";
+
+                string file = AppDomain.CurrentDomain.BaseDirectory + "\\Temp\\" + fileName;
+
+                // FileMode.Create replaces any file left from an earlier run with the same header
+                // and chain.
+                System.IO.FileStream Fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+
+                System.IO.StreamWriter Sw = new System.IO.StreamWriter(Fs);
+                Sw.WriteLine(pdb_chains[i]);
+                Sw.Close();
+
+                string fileOut = System.AppDomain.CurrentDomain.BaseDirectory + "\\Temp\\" + str_header + "_" + name_chains[i].ToString() + ".dss";
+                dllstr[0] = file;          //pdb文件         
+                dllstr[1] = fileOut;       //dll输出文件名 
+
+                //调用dll,得到一条链的ASA
+                dsRUN(dllstr, 2);
+                System.IO.StreamReader sr = new System.IO.StreamReader(fileOut, Encoding.Default);
+                System.IO.TextReader tr = sr;
+                string All = tr.ReadToEnd();
+
+                string[] strASA = All.Split('\n');
+
+                string str_class = "", myClass = "";
+                for (int a = 0; a < strASA.Length; a++)
+                {
+                    // Rows after the header line that contains "RESIDUE" are residue rows. Column
+                    // 13 holds the one-letter type, or "!" at a chain break, and columns 35 to 37
+                    // hold the area.
+                    if (strASA[a].Length > 12 && strASA[a].Substring(5,7) == "RESIDUE")
+                    {
+                        for (int ss = a + 1; ss < strASA.Length; ss++)
+                        {
+                            if (strASA[ss].Length > 135)
+                            {
+                                myClass = myClass + strASA[ss].Substring(13, 1);
+                                
+                                //计算CASA值
+                                str_class = str_class + strASA[ss].Substring(35, 3) + "\n";
+                            }
+                        }
+                    }
+                }
+
+
+                string abc = "";
+                string[] str_aa = str_class.Split('\n');
+                for (int j = 0; j <myClass.Length; j++ )
+                {
+                    if(myClass[j]=='!')
+                    {
+                        abc += j + " ";
+                        str_aa[j] = "!";
+                    }
+                }
+
+                string str_bb="";
+                for(int k=0;k<str_aa.Length;k++)
+                {
+                    str_bb = str_bb +str_aa[k] + "\n";
+                }
+
+                // With no break, the first five residues found in the structure place its values
+                // in the sequence. The values get "*" before that offset and "*" after them up to
+                // the chain length.
+                if (abc.Length == 0)
+                {
+                    string first = myClass.Substring(0, 5);
+                    //然后定位这五个在序列SEQRES中的位置
+                    string[] str_ss = str_class.Split('\n');
+                    // This branch reads the seqs and length_chains fields, which are set only in
+                    // code not shown here. An empty value gives IndexOf -1.
+                    int qq = seqs[i].IndexOf(first);
+                    for (int k = 0; k < qq; k++)
+                    {
+                        CASA += "*\n";
+                    }
+                    CASA += str_class;
+                    for (int k = qq + str_ss.Length - 1; k < Convert.ToInt32(length_chains[i]); k++)
+                    {
+                        CASA += "*\n";
+                    }
+                }
+                else
+                {
+                   //序列
+
+                    int  length_chains_i = 0; //代表序列的长度
+
+                    //CASA 多一个SEQRES中的空格键
+                    length_chains_i = int.Parse(str_num_chains[i]);
+
+                    // Chains without a break do not move num_chains_i, so this offset is correct
+                    // only while the earlier chains took this branch.
+                    string SEQRES = str_sequence.Replace(" ", "").Substring(num_chains_i, length_chains_i);
+
+                    num_chains_i = num_chains_i + length_chains_i;
+
+                    string[] str_array = myClass.Split('!');
+                    // Splitting on "!" cuts the values into runs between breaks, matching the runs
+                    // of letters in str_array.
+                    string[] str_b = str_bb.Split('!');
+
+                    string str_k = "";
+                    for (int a = 0; a < str_array.Length; a++)
+                    {
+                        // A run shorter than five letters cannot be placed, so it is put at offset
+                        // 0.
+                        if (str_array[a].Length >= 5)
+                        {
+                            string first = str_array[a].Substring(0, 5);
+                            str_k = str_k + SEQRES.IndexOf(first) + "\n";
+                        }
+                        else if (str_array[a].Length < 5)
+                        {
+                            str_k = str_k + 0 + "\n";
+                        }
+                    }
+
+                    string[] str_kk = str_k.Split('\n'); //存放各氨基酸序列在氨基酸序列seqres中的下标
+
+                    if (str_kk[0]!="0")
+                    {
+                        for (int q = 0; q < int.Parse(str_kk[0]); q++)
+                        {
+                            CASA += "*\n";
+                        }
+                    }
+                    for (int q = 0; q < str_b.Length - 1; q++)
+                    {
+                        if (q == 0)
+                        {
+                            CASA += str_b[q];
+                            // Gaps between runs are filled with "*" from the end of one run to the
+                            // start of the next. Later runs begin with a newline, so they count
+                            // one line less.
+                            for (int aaa = int.Parse(str_kk[q]) + str_b[q].Split('\n').Length - 1; aaa < int.Parse(str_kk[q + 1]); aaa++)
+                            {
+                                CASA += "*\n";
+                            }
+                        }
+                        else if (q > 0)
+                        {
+                            string strab = str_b[q].Substring(1, str_b[q].Length - 1);
+
+                            CASA += strab;
+                            for (int aaa = int.Parse(str_kk[q]) + str_b[q].Split('\n').Length - 2; aaa < int.Parse(str_kk[q + 1]); aaa++)
+                            {
+                                CASA += "*\n";
+                            }
+                        }
+                    }
+
+                    int last = str_b.Length - 1;
+                    CASA = CASA + str_b[last] + "\n";
+                    for (int aaaaa = int.Parse(str_kk[last]) + str_b[last].Split('\n').Length - 2; aaaaa <= SEQRES.Replace(" ", "").Length; aaaaa++)
+                    {
+                        CASA += "*\n";
+                    }
+
+                    // Joining the runs leaves doubled newlines. Three passes collapse runs of up
+                    // to eight newlines into one.
+                    CASA = CASA.Replace("\n\n", "\n");
+                    CASA = CASA.Replace("\n\n", "\n");
+                    CASA = CASA.Replace("\n\n", "\n");
+                }
+            }
+            return CASA;
+        }
+
+        private string MaxASA="",ASA="",CASA="";
+    }
+}
