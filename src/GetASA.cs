@@ -179,6 +179,8 @@ namespace Binding_Sites_Prediction
             //ASA
 
             string[] str_num_chains = num_chains.Split(' '); //存放每条链的序列碱基数
+            length_chains = str_num_chains;
+            seqs = new string[str_num_chains.Length];
             num_chains_i = 0; //序列中的起始下标
 
             //注意数组下标所在位置以及值
@@ -255,8 +257,9 @@ namespace Binding_Sites_Prediction
                     string first = myClass.Substring(0, 5);
                     //然后定位这五个在序列SEQRES中的位置
                     string[] str_ss = str_class.Split('\n');
-                    // This branch reads the seqs and length_chains fields, which are set only in
-                    // code not shown here. An empty value gives IndexOf -1.
+                    // A first five that is not in the chain's sequence gives IndexOf -1.
+                    seqs[i] = str_sequence.Replace(" ", "").Substring(num_chains_i, int.Parse(length_chains[i]));
+                    num_chains_i = num_chains_i + int.Parse(length_chains[i]);
                     int qq = seqs[i].IndexOf(first);
                     for (int k = 0; k < qq; k++)
                     {
@@ -277,8 +280,6 @@ namespace Binding_Sites_Prediction
                     //CASA 多一个SEQRES中的空格键
                     length_chains_i = int.Parse(str_num_chains[i]);
 
-                    // Chains without a break do not move num_chains_i, so this offset is correct
-                    // only while the earlier chains took this branch.
                     string SEQRES = str_sequence.Replace(" ", "").Substring(num_chains_i, length_chains_i);
 
                     num_chains_i = num_chains_i + length_chains_i;
@@ -356,5 +357,23 @@ namespace Binding_Sites_Prediction
         }
 
         private string MaxASA="",ASA="",CASA="";
+
+        /// <summary>
+        /// Returns the ATOM records of each chain letter in name_chains, one text per chain, in
+        /// that order.
+        /// </summary>
+        private string[] Div_pdb(string file_name, string name_chains)
+        {
+            name_chains = name_chains.Replace(" ", "");
+            string[] pdb_chains = new string[name_chains.Length];
+            foreach (string All in System.IO.File.ReadAllLines(file_name))
+            {
+                if (All.StartsWith("ATOM") && name_chains.IndexOf(All[21]) >= 0)
+                {
+                    pdb_chains[name_chains.IndexOf(All[21])] += All + "\n";
+                }
+            }
+            return pdb_chains;
+        }
     }
 }
