@@ -41,6 +41,8 @@ namespace Binding_Sites_Prediction
             {
                 if (All.StartsWith("SEQRES"))
                 {
+                    // A chain's first SEQRES line carries its residue count in columns 14 to 17.
+                    if (!SEQRES.EndsWith(All.Substring(11, 1))) length += All.Substring(13, 4).Trim() + " ";
                     // Residue names start at column 20 in groups of three, and column 12 holds the
                     // chain letter.
                     seqres += All.Substring(19); //取出第20个字符起的氨基酸类型(以3个一组)
