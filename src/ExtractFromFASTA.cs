@@ -16,16 +16,16 @@ namespace Binding_Sites_Prediction
             string All = tr.ReadToEnd();
             string[] strArray = All.Split('\n');
 
-            int j = strArray.Length-1;
+            int j = strArray.Length;
             // Scanning runs backwards, and j marks the header below, so each record collects only
-            // its own lines. Records are appended last-first, and the final line is never copied.
+            // its own lines. Each record's lines are put in front, so records stay in file order.
             for (int i = strArray.Length-1; i >=0; i--)
             {
                 if (strArray[i].StartsWith(">"))
                 {
-                    for (int k = i + 1; k < j; k++)
+                    for (int k = j - 1; k > i; k--)
                     {
-                        SEQRES += strArray[k];
+                        SEQRES = strArray[k] + SEQRES;
                     }
                     j = i;
                 }
@@ -61,7 +61,7 @@ namespace Binding_Sites_Prediction
             string All = tr.ReadToEnd();
             string[] strArray = All.Split('\n');
 
-            int j = strArray.Length - 1;
+            int j = strArray.Length;
             for (int i = strArray.Length - 1; i >= 0; i--)
             {
                 if (strArray[i].StartsWith(">"))
@@ -91,9 +91,9 @@ namespace Binding_Sites_Prediction
             {
                 if (strArray[i].StartsWith(">"))
                 {
-                    // The chain name is read as the seventh character of each header line, last
-                    // record first.
-                    SEQRES += strArray[i].Substring(6, 1);
+                    // The chain name is read as the seventh character of each header line, put in
+                    // front so the records stay in file order.
+                    SEQRES = strArray[i].Substring(6, 1) + SEQRES;
 
                 }
             }
@@ -107,8 +107,8 @@ namespace Binding_Sites_Prediction
 
 
         /// <summary>
-        /// Gives each record's own length as the growth of the running total, last record first.
-        /// For records of 120 and 80 residues read in that order, the result is "120 80 ".
+        /// Gives each record's own length as the growth of the running total, in file order.
+        /// For records of 120 and 80 residues in that order, the result is "120 80 ".
         /// </summary>
         public string num(string str_seq)
         {
@@ -118,7 +118,7 @@ namespace Binding_Sites_Prediction
             string All = tr.ReadToEnd();
             string[] strArray = All.Split('\n');
             string SEQRES = "";
-            int j = strArray.Length - 1;
+            int j = strArray.Length;
             for (int i = strArray.Length - 1; i >= 0; i--)
             {
                 if (strArray[i].StartsWith(">"))
@@ -128,7 +128,7 @@ namespace Binding_Sites_Prediction
                         SEQRES += strArray[k];
                     }
                     num_0 = SEQRES.Length - chang;
-                    chang1 += num_0 + " ";
+                    chang1 = num_0 + " " + chang1;
                     chang = SEQRES.Length;
                     j = i;
                 }
