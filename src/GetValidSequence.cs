@@ -84,7 +84,7 @@ namespace Binding_Sites_Prediction
                 strS4 = UnionValue(seqcon_string, asa_string2, " ");
 
                 //求序列的值
-                int length = tag;
+                int length = tag-1;
                 string[] str_s1 = new string[length];
                 string[] str_s2 = strS4.Split(' ');
                 for (int i = 0; i < str_s1.Length; i++)
