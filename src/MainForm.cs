@@ -33,7 +33,6 @@ public class MainForm : System.Windows.Forms.Form{
 	private System.Windows.Forms.TextBox textBoxEntry;
 	private System.Windows.Forms.Button buttonTesting;
 	private System.Windows.Forms.Button buttonTraining;
-	private System.ComponentModel.IContainer components = null;
 
 	public MainForm()
 	{
@@ -109,32 +108,17 @@ public class MainForm : System.Windows.Forms.Form{
 			values.Add(calculation.Read_Curvedness(textBoxCurvedness.Text));
 
 		string validseq = new GetValidSequence().validSeq(entropy, conservation, casa);
+		List<string[]> columns = values.ConvertAll(value => value.Split('\n'));
 		List<string> testing = new List<string>();
 		foreach (string index in validseq.Split(' '))
 		{
-			List<string> residue = new List<string>();
-			foreach (string value in values)
-				residue.Add(value.Split('\n')[int.Parse(index)]);
-			testing.Add(string.Join(" ", residue));
+			testing.Add(string.Join(" ", columns.ConvertAll(column => column[int.Parse(index)])));
 		}
 
 		if (sender == buttonTraining)
 			new ViewTesting(new training_Schema().schema(string.Join("\n", testing), File.ReadAllText(textBoxLabel.Text), validseq)).Show();
 		else
 			new ViewTesting(new schemaClass().schema(string.Join("\n", testing), "", validseq)).Show();
-	}
-
-	//clean up any resources being used.
-	protected override void Dispose( bool disposing )
-	{
-		if( disposing )
-		{
-			if (components != null) 
-			{
-				components.Dispose();
-			}
-		}
-		base.Dispose( disposing );
 	}
 
 	private void InitializeComponent()
