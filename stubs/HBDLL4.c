@@ -28,9 +28,13 @@ int dsRUN(char **cstr, int size)
     /* mkdssp reads a PDB file only when its first line is a HEADER record. */
     snprintf(copy, sizeof copy, "%s.hdr", in);
     src = fopen(in, "r");
-    dst = fopen(copy, "w");
-    if (src == NULL || dst == NULL)
+    if (src == NULL)
         return -1;
+    dst = fopen(copy, "w");
+    if (dst == NULL) {
+        fclose(src);
+        return -1;
+    }
     fputs("HEADER\n", dst);
     while (fgets(line, sizeof line, src) != NULL)
         fputs(line, dst);
