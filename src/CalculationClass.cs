@@ -218,7 +218,6 @@ namespace Binding_Sites_Prediction
         {
             string profiledata = "";
             string mypath = AppDomain.CurrentDomain.BaseDirectory + "\\DAT\\SeqProfile.dat";
-            // The reader is never closed, so the file stays open until the reader is finalized.
             StreamReader myfile = new StreamReader(mypath, System.Text.Encoding.Default);
             string result;
             while ((result = myfile.ReadLine()) != null)
@@ -228,6 +227,7 @@ namespace Binding_Sites_Prediction
                     profiledata = profiledata + result.Substring(8) + "\n";
                 }
             }
+            myfile.Close();
             return profiledata;
         }
         /// <summary>
@@ -246,6 +246,7 @@ namespace Binding_Sites_Prediction
                     entropydata = entropydata + result.Substring(8) + "\n";
                 }
             }
+            myfile.Close();
             return entropydata;
         }
         /// <summary>
@@ -264,6 +265,7 @@ namespace Binding_Sites_Prediction
                     consvationdata = consvationdata + result.Substring(8) + "\n";
                 }
             }
+            myfile.Close();
             return consvationdata;
         }
      
@@ -280,6 +282,7 @@ namespace Binding_Sites_Prediction
             {
                 str_temp = str_temp + s.Substring(8) + "\n";
             }
+            tr1.Close();
            
             return str_temp;
         }
@@ -295,6 +298,7 @@ namespace Binding_Sites_Prediction
             {
                 str_temp = str_temp + s.Substring(8) + "\n";
             }
+            tr1.Close();
 
             return str_temp;
         }
@@ -310,6 +314,7 @@ namespace Binding_Sites_Prediction
             {
                 str_temp = str_temp + s.Substring(8) + "\n";
             }
+            tr1.Close();
 
             return str_temp;
         }
@@ -325,6 +330,7 @@ namespace Binding_Sites_Prediction
             {
                 str_temp = str_temp + s.Substring(8) + "\n";
             }
+            tr1.Close();
            
 
             return str_temp;
@@ -341,6 +347,7 @@ namespace Binding_Sites_Prediction
             {
                 str_temp = str_temp + s.Substring(8) + "\n";
             }
+            tr1.Close();
           
 
             return str_temp;

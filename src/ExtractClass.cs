@@ -24,6 +24,7 @@ namespace Binding_Sites_Prediction
                     outPut = outPut  + All.Substring(21, 1) + " ";
                 }
             }
+            tr.Close();
 
             return outPut;
         }
@@ -44,11 +45,13 @@ namespace Binding_Sites_Prediction
                     // A chain's first SEQRES line carries its residue count in columns 14 to 17.
                     if (!SEQRES.EndsWith(All.Substring(11, 1))) length += All.Substring(13, 4).Trim() + " ";
                     // Residue names start at column 20 in groups of three, and column 12 holds the
-                    // chain letter.
-                    seqres += All.Substring(19); //取出第20个字符起的氨基酸类型(以3个一组)
+                    // chain letter. A space ends each line, so its last name stays apart from the
+                    // next line's first when the line has no trailing spaces.
+                    seqres += All.Substring(19) + " "; //取出第20个字符起的氨基酸类型(以3个一组)
                     SEQRES += All.Substring(11, 1); //取出第12个字符(为A,B)
                 }
             }
+            tr.Close();
 
             string[] seqresAndSEQRES = seqres.Split(' ');
 
@@ -145,6 +148,7 @@ namespace Binding_Sites_Prediction
                     outPut += All.Substring(62, 4);
                 }
             }
+            tr.Close();
             return outPut;
         }
 

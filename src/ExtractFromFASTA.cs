@@ -13,7 +13,8 @@ namespace Binding_Sites_Prediction
             string outPut = "", SEQRES = "";
 
             System.IO.TextReader tr = new System.IO.StreamReader(str_seq);
-            string All = tr.ReadToEnd();
+            string All = tr.ReadToEnd().Replace("\r", "");
+            tr.Close();
             string[] strArray = All.Split('\n');
 
             int j = strArray.Length;
@@ -45,6 +46,7 @@ namespace Binding_Sites_Prediction
             // Takes the four characters right after the leading ">" as the header code; a shorter
             // file throws.
             outPut = tr.ReadToEnd().Substring(1, 4);
+            tr.Close();
             return outPut;
         }
 
@@ -58,7 +60,8 @@ namespace Binding_Sites_Prediction
         {
             string seq = "";
             System.IO.TextReader tr = new System.IO.StreamReader(str_Seq);
-            string All = tr.ReadToEnd();
+            string All = tr.ReadToEnd().Replace("\r", "");
+            tr.Close();
             string[] strArray = All.Split('\n');
 
             int j = strArray.Length;
@@ -84,6 +87,7 @@ namespace Binding_Sites_Prediction
 
             System.IO.TextReader tr = new System.IO.StreamReader(str_seq);
             string All = tr.ReadToEnd();
+            tr.Close();
             string[] strArray = All.Split('\n');
 
             int j = strArray.Length-1;
@@ -115,7 +119,8 @@ namespace Binding_Sites_Prediction
             string outPut = "";
             int num_0 = 0, chang = 0; string chang1 = "";
             System.IO.TextReader tr = new System.IO.StreamReader(str_seq);
-            string All = tr.ReadToEnd();
+            string All = tr.ReadToEnd().Replace("\r", "");
+            tr.Close();
             string[] strArray = All.Split('\n');
             string SEQRES = "";
             int j = strArray.Length;

@@ -207,6 +207,7 @@ namespace Binding_Sites_Prediction
                 System.IO.StreamReader sr = new System.IO.StreamReader(fileOut, Encoding.Default);
                 System.IO.TextReader tr = sr;
                 string All = tr.ReadToEnd();
+                sr.Close();
 
                 string[] strASA = All.Split('\n');
 

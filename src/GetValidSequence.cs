@@ -101,9 +101,8 @@ namespace Binding_Sites_Prediction
                 string[] con_string1 = str_con.Split('\n');
 
                 string strS = "", strS1 = "";
-                // Here the conservation text must have at least as many lines as the entropy text,
-                // or indexing throws.
-                for (int i = 0; i < ent_string1.Length; i++)
+                // Only positions present in both inputs are tested, as in the branch above.
+                for (int i = 0; i < ent_string1.Length && i < con_string1.Length; i++)
                 {
                     if (ent_string1[i] == "*")
                     {
@@ -126,7 +125,7 @@ namespace Binding_Sites_Prediction
                 string[] seqcon_string = strS3.Split(' ');
 
                 //求序列的值
-                int length = ent_string1.Length-1;
+                int length = Math.Min(ent_string1.Length, con_string1.Length)-1;
                 string[] str_s1 = new string[length];
                 for (int i = 0; i < str_s1.Length; i++)
                 {

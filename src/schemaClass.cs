@@ -25,8 +25,8 @@ namespace Binding_Sites_Prediction
 
                     string s1 = "";
                     // The first five rows have no left neighbours, so the window runs from line 0
-                    // to j+5, giving 6 to 10 values (j=0 gives lines 0 to 5).
-                    for (int i = 0; i <=( j + 5); i++)
+                    // to j+5, or to the final line if that comes first (j=0 gives lines 0 to 5).
+                    for (int i = 0; i <=( j + 5) && i < split.Length; i++)
                     {
                         s1 = s1 + split[i]+" ";
 
@@ -68,9 +68,9 @@ namespace Binding_Sites_Prediction
                         S4 = S4 + "\n"; 
 
                 }
-                // With fewer than 11 lines this band overlaps the first one, so one j can write
-                // two rows, and j-5 can go negative and throw.
-                if ((j >= (split.Length - 5)) && (j < split.Length ))
+                // The first five rows are written above alone, so with fewer than 11 lines no j
+                // writes two rows and j-5 is never negative.
+                if ((j >= 5) && (j >= (split.Length - 5)) && (j < split.Length ))
                 {
 
                     string s1 = "";

@@ -22,11 +22,12 @@ namespace Binding_Sites_Prediction
                     tag_num = int.Parse(validseq_string[i]);
 
                     // The first five positions have no five entries to their left, so the window
-                    // starts at 0. For i = 2 it covers entries 0 to 7, giving eight features.
+                    // starts at 0. For i = 2 it covers entries 0 to 7, giving eight features, and
+                    // it stops at the last entry.
                     if (i>=0&&i<=4) //氨基酸序列的索引值从0---length-1
                     {
                         string seq_with13 = "";
-                        for (int a = 0; a <= i + 5; a++)
+                        for (int a = 0; a <= i + 5 && a < seq_string.Length; a++)
                         {
                             seq_with13 += seq_string[a] + " ";
                         }
@@ -61,9 +62,9 @@ namespace Binding_Sites_Prediction
                         schemas += "\n";
                     }
                     // The last five positions have no five entries to their right, so the window
-                    // runs from i - 5 to the end. With fewer than ten lines a position can also
-                    // meet the first test and give two output lines.
-                    if (i >= seq_string.Length - 5 && i < seq_string.Length)
+                    // runs from i - 5 to the end. The first five positions are left to the first
+                    // test, so none gives two output lines.
+                    if (i >= 5 && i >= seq_string.Length - 5 && i < seq_string.Length)
                     {
 
                         string seq_13_end = "";

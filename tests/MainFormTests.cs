@@ -46,6 +46,17 @@ namespace Binding_Sites_Prediction.Tests
             Assert.Contains(" 23:1.039 24:0.582 25:" + 125.0 / 188 + " 26:0.319 27:0.582 28:", rows[0]);
             // A middle row: eleven residues of 27 values each.
             Assert.Equal(1 + 11 * 27, rows[10].Trim().Split(' ').Length);
+
+            // SEQRES lines without trailing spaces give the same sequence.
+            string trimmed = Path.GetTempFileName();
+            File.WriteAllLines(trimmed, File.ReadAllLines(Here + "example/9XYZ.pdb").Select(line => line.TrimEnd()));
+            Assert.Equal(new ExtractClass().ExtractAA(Here + "example/9XYZ.pdb"), new ExtractClass().ExtractAA(trimmed));
+
+            // Fewer than eleven residues: one row each, the window cut at both ends.
+            string[] shortRows = new schemaClass().schema("a\nb\nc\nd\ne\nf\ng", "", "0 1 2 3 4 5 6").Split('\n');
+            Assert.Equal(7 + 1, shortRows.Length);
+            Assert.Equal("1 1:a 2:b 3:c 4:d 5:e 6:f ", shortRows[0]);
+            Assert.Equal("1 1:b 2:c 3:d 4:e 5:f 6:g ", shortRows[6]);
         }
 
         [Fact]
@@ -62,6 +73,14 @@ namespace Binding_Sites_Prediction.Tests
             // No ASA: the second residue, K, follows the first one's conservation.
             Assert.Contains(" 2:1.9 3:4 4:5 5:1 ", rows[0]);
             Assert.Contains(" 23:1.039 24:0.582 25:" + 0.4938775510204082 + " 26:-3.9 ", rows[0]);
+
+            // Windows line endings give the same sequence and chain lengths.
+            string crlf = Path.GetTempFileName();
+            File.WriteAllText(crlf, File.ReadAllText(Here + "example/9XYZ.fasta").Replace("\n", "\r\n"));
+            ExtractFromFASTA extract = new ExtractFromFASTA();
+            Assert.Equal(extract.ExtractSequence(Here + "example/9XYZ.fasta"), extract.ExtractSequence(crlf));
+            Assert.Equal("14 15 ", extract.num(crlf));
+            Assert.Equal("29 ", extract.chain(crlf));
         }
 
         [Fact]
@@ -73,6 +92,11 @@ namespace Binding_Sites_Prediction.Tests
             string[] labels = File.ReadAllLines(Here + "example/9XYZ.labels");
             int[] valid = { 0, 1, 3, 4, 5, 6, 7, 8, 10, 11, 12, 13, 14, 15, 16, 17, 18, 22, 23, 24, 25, 26, 28 };
             Assert.Equal(valid.Select(i => labels[i]), rows.Select(row => row.Split(' ')[0]));
+
+            // Fewer than eleven residues: one labelled row each.
+            string[] shortRows = new training_Schema().schema("a\nb\nc\nd\ne\nf\ng", "1\n-1\n1\n1\n-1\n-1\n1\n1", "0 2 3 4 5 6 7").Split('\n');
+            Assert.Equal(new[] { "1", "1", "1", "-1", "-1", "1", "1", "" }, shortRows.Select(row => row.Split(' ')[0]));
+            Assert.Equal("1 1:b 2:c 3:d 4:e 5:f 6:g ", shortRows[6]);
         }
 
         [Fact]
