@@ -205,13 +205,12 @@ namespace Binding_Sites_Prediction
                 //调用dll,得到一条链的ASA
                 dsRUN(dllstr, 2);
                 System.IO.StreamReader sr = new System.IO.StreamReader(fileOut, Encoding.Default);
-                System.IO.TextReader tr = sr;
-                string All = tr.ReadToEnd();
+                string All = sr.ReadToEnd();
                 sr.Close();
 
                 string[] strASA = All.Split('\n');
 
-                string str_class = "", myClass = "";
+                string asa_values = "", residues = "";
                 for (int a = 0; a < strASA.Length; a++)
                 {
                     // Rows after the header line that contains "RESIDUE" are residue rows. Column
@@ -223,51 +222,51 @@ namespace Binding_Sites_Prediction
                         {
                             if (strASA[ss].Length > 135)
                             {
-                                myClass = myClass + strASA[ss].Substring(13, 1);
+                                residues = residues + strASA[ss].Substring(13, 1);
                                 
                                 //计算CASA值
-                                str_class = str_class + strASA[ss].Substring(35, 3) + "\n";
+                                asa_values = asa_values + strASA[ss].Substring(35, 3) + "\n";
                             }
                         }
                     }
                 }
 
 
-                string abc = "";
-                string[] str_aa = str_class.Split('\n');
-                for (int j = 0; j <myClass.Length; j++ )
+                string breaks = "";
+                string[] asa_array = asa_values.Split('\n');
+                for (int j = 0; j <residues.Length; j++ )
                 {
-                    if(myClass[j]=='!')
+                    if(residues[j]=='!')
                     {
-                        abc += j + " ";
-                        str_aa[j] = "!";
+                        breaks += j + " ";
+                        asa_array[j] = "!";
                     }
                 }
 
-                string str_bb="";
-                for(int k=0;k<str_aa.Length;k++)
+                string asa_text="";
+                for(int k=0;k<asa_array.Length;k++)
                 {
-                    str_bb = str_bb +str_aa[k] + "\n";
+                    asa_text = asa_text +asa_array[k] + "\n";
                 }
 
                 // With no break, the first five residues found in the structure place its values
                 // in the sequence. The values get "*" before that offset and "*" after them up to
                 // the chain length.
-                if (abc.Length == 0)
+                if (breaks.Length == 0)
                 {
-                    string first = myClass.Substring(0, 5);
+                    string first = residues.Substring(0, 5);
                     //然后定位这五个在序列SEQRES中的位置
-                    string[] str_ss = str_class.Split('\n');
+                    string[] asa_lines = asa_values.Split('\n');
                     // A first five that is not in the chain's sequence gives IndexOf -1.
                     seqs[i] = str_sequence.Replace(" ", "").Substring(num_chains_i, int.Parse(length_chains[i]));
                     num_chains_i = num_chains_i + int.Parse(length_chains[i]);
-                    int qq = seqs[i].IndexOf(first);
-                    for (int k = 0; k < qq; k++)
+                    int offset = seqs[i].IndexOf(first);
+                    for (int k = 0; k < offset; k++)
                     {
                         CASA += "*\n";
                     }
-                    CASA += str_class;
-                    for (int k = qq + str_ss.Length - 1; k < Convert.ToInt32(length_chains[i]); k++)
+                    CASA += asa_values;
+                    for (int k = offset + asa_lines.Length - 1; k < Convert.ToInt32(length_chains[i]); k++)
                     {
                         CASA += "*\n";
                     }
@@ -285,64 +284,64 @@ namespace Binding_Sites_Prediction
 
                     num_chains_i = num_chains_i + length_chains_i;
 
-                    string[] str_array = myClass.Split('!');
+                    string[] residue_runs = residues.Split('!');
                     // Splitting on "!" cuts the values into runs between breaks, matching the runs
-                    // of letters in str_array.
-                    string[] str_b = str_bb.Split('!');
+                    // of letters in residue_runs.
+                    string[] asa_runs = asa_text.Split('!');
 
-                    string str_k = "";
-                    for (int a = 0; a < str_array.Length; a++)
+                    string str_starts = "";
+                    for (int a = 0; a < residue_runs.Length; a++)
                     {
                         // A run shorter than five letters cannot be placed, so it is put at offset
                         // 0.
-                        if (str_array[a].Length >= 5)
+                        if (residue_runs[a].Length >= 5)
                         {
-                            string first = str_array[a].Substring(0, 5);
-                            str_k = str_k + SEQRES.IndexOf(first) + "\n";
+                            string first = residue_runs[a].Substring(0, 5);
+                            str_starts = str_starts + SEQRES.IndexOf(first) + "\n";
                         }
-                        else if (str_array[a].Length < 5)
+                        else if (residue_runs[a].Length < 5)
                         {
-                            str_k = str_k + 0 + "\n";
+                            str_starts = str_starts + 0 + "\n";
                         }
                     }
 
-                    string[] str_kk = str_k.Split('\n'); //存放各氨基酸序列在氨基酸序列seqres中的下标
+                    string[] run_starts = str_starts.Split('\n'); //存放各氨基酸序列在氨基酸序列seqres中的下标
 
-                    if (str_kk[0]!="0")
+                    if (run_starts[0]!="0")
                     {
-                        for (int q = 0; q < int.Parse(str_kk[0]); q++)
+                        for (int q = 0; q < int.Parse(run_starts[0]); q++)
                         {
                             CASA += "*\n";
                         }
                     }
-                    for (int q = 0; q < str_b.Length - 1; q++)
+                    for (int q = 0; q < asa_runs.Length - 1; q++)
                     {
                         if (q == 0)
                         {
-                            CASA += str_b[q];
+                            CASA += asa_runs[q];
                             // Gaps between runs are filled with "*" from the end of one run to the
                             // start of the next. Later runs begin with a newline, so they count
                             // one line less.
-                            for (int aaa = int.Parse(str_kk[q]) + str_b[q].Split('\n').Length - 1; aaa < int.Parse(str_kk[q + 1]); aaa++)
+                            for (int k = int.Parse(run_starts[q]) + asa_runs[q].Split('\n').Length - 1; k < int.Parse(run_starts[q + 1]); k++)
                             {
                                 CASA += "*\n";
                             }
                         }
                         else if (q > 0)
                         {
-                            string strab = str_b[q].Substring(1, str_b[q].Length - 1);
+                            string run = asa_runs[q].Substring(1, asa_runs[q].Length - 1);
 
-                            CASA += strab;
-                            for (int aaa = int.Parse(str_kk[q]) + str_b[q].Split('\n').Length - 2; aaa < int.Parse(str_kk[q + 1]); aaa++)
+                            CASA += run;
+                            for (int k = int.Parse(run_starts[q]) + asa_runs[q].Split('\n').Length - 2; k < int.Parse(run_starts[q + 1]); k++)
                             {
                                 CASA += "*\n";
                             }
                         }
                     }
 
-                    int last = str_b.Length - 1;
-                    CASA = CASA + str_b[last] + "\n";
-                    for (int aaaaa = int.Parse(str_kk[last]) + str_b[last].Split('\n').Length - 2; aaaaa <= SEQRES.Replace(" ", "").Length; aaaaa++)
+                    int last = asa_runs.Length - 1;
+                    CASA = CASA + asa_runs[last] + "\n";
+                    for (int k = int.Parse(run_starts[last]) + asa_runs[last].Split('\n').Length - 2; k <= SEQRES.Replace(" ", "").Length; k++)
                     {
                         CASA += "*\n";
                     }
