@@ -26,38 +26,38 @@ namespace Binding_Sites_Prediction
                     // it stops at the last entry.
                     if (i>=0&&i<=4) //氨基酸序列的索引值从0---length-1
                     {
-                        string seq_with13 = "";
+                        string seq_with11 = "";
                         for (int a = 0; a <= i + 5 && a < seq_string.Length; a++)
                         {
-                            seq_with13 += seq_string[a] + " ";
+                            seq_with11 += seq_string[a] + " ";
                         }
 
-                        string[] seq_13 = seq_with13.Split(' ');
+                        string[] seq_11 = seq_with11.Split(' ');
                         schemas += flag_string[tag_num] + " ";
                         // The joined text ends in a space, so the last split element is empty and
                         // the loop stops one short of it.
-                        for (int n = 0; n < seq_13.Length - 1; n++)
+                        for (int n = 0; n < seq_11.Length - 1; n++)
                         {
                             int k = n + 1;
-                            schemas += k + ":" + seq_13[n] + " ";
+                            schemas += k + ":" + seq_11[n] + " ";
                         }
                         schemas += "\n";
                     }
                     // Middle positions take exactly five entries on each side, eleven features in
                     // all.
-                    if (i >= 5 && i < seq_string.Length - 5) //中间的13个为一组
+                    if (i >= 5 && i < seq_string.Length - 5) //中间的11个为一组
                     {
-                        string seq13 = "";
+                        string seq11 = "";
                         for (int b = -5; b <= 5; b++)
                         {
-                            seq13 += seq_string[i + b] + " ";
+                            seq11 += seq_string[i + b] + " ";
                         }
-                        string[] seq_13 = seq13.Split(' ');
+                        string[] seq_11 = seq11.Split(' ');
                         schemas += flag_string[tag_num] + " ";
-                        for (int n = 0; n < seq_13.Length - 1; n++)
+                        for (int n = 0; n < seq_11.Length - 1; n++)
                         {
                             int k = n + 1;
-                            schemas += k + ":" + seq_13[n] + " ";
+                            schemas += k + ":" + seq_11[n] + " ";
                         }
                         schemas += "\n";
                     }
@@ -67,18 +67,18 @@ namespace Binding_Sites_Prediction
                     if (i >= 5 && i >= seq_string.Length - 5 && i < seq_string.Length)
                     {
 
-                        string seq_13_end = "";
+                        string seq_11_end = "";
                         for (int c = i - 5; c < seq_string.Length; c++)
                         {
-                            seq_13_end += seq_string[c] + " ";
+                            seq_11_end += seq_string[c] + " ";
                         }
 
-                        string[] seq_13 = seq_13_end.Split(' ');
+                        string[] seq_11 = seq_11_end.Split(' ');
                         schemas += flag_string[tag_num] + " ";
-                        for (int n = 0; n < seq_13.Length - 1; n++)
+                        for (int n = 0; n < seq_11.Length - 1; n++)
                         {
                             int k = n + 1;
-                            schemas += k + ":" + seq_13[n] + " ";
+                            schemas += k + ":" + seq_11[n] + " ";
                         }
                         schemas += "\n";
                     }
