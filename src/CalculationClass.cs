@@ -13,8 +13,7 @@ namespace Binding_Sites_Prediction
         /// </summary>
         public string propensity(string Str_sequence)
         {
-            string sBuffer_data = Str_sequence;
-            string[] split = sBuffer_data.Split(' ');
+            string[] split = Str_sequence.Split(' ');
             string value, seqvalue;
             value = "";
             seqvalue = "";
@@ -116,8 +115,7 @@ namespace Binding_Sites_Prediction
         /// </summary>
         public string hydro(string Str_sequence)
         {
-            string sBuffer_data = Str_sequence;
-            string[] split = sBuffer_data.Split(' ');
+            string[] split = Str_sequence.Split(' ');
             string value, seqvalue;
             value = "";
             seqvalue = "";

@@ -35,9 +35,6 @@ namespace Binding_Sites_Prediction
             System.IO.TextReader tr = new System.IO.StreamReader(str_Seq);
             string All;
 
-            // This array is sized from an empty string and is never used.
-            string[] SEQ = new string[outPut.Split(' ').Length];
-
             while ((All = tr.ReadLine()) != null)
             {
                 if (All.StartsWith("SEQRES"))

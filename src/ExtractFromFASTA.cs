@@ -90,7 +90,6 @@ namespace Binding_Sites_Prediction
             tr.Close();
             string[] strArray = All.Split('\n');
 
-            int j = strArray.Length-1;
             for (int i = strArray.Length - 1; i >= 0; i--)
             {
                 if (strArray[i].StartsWith(">"))
@@ -116,7 +115,6 @@ namespace Binding_Sites_Prediction
         /// </summary>
         public string num(string str_seq)
         {
-            string outPut = "";
             int num_0 = 0, chang = 0; string chang1 = "";
             System.IO.TextReader tr = new System.IO.StreamReader(str_seq);
             string All = tr.ReadToEnd().Replace("\r", "");

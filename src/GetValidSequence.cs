@@ -42,10 +42,6 @@ namespace Binding_Sites_Prediction
                 {
                     tag = asa_string1.Length;
                 }
-                else
-                {
-                    tag = tag;
-                }
 
                 for (int i = 0; i < tag; i++)
                 {

@@ -7,12 +7,9 @@ namespace Binding_Sites_Prediction
         public string schema(string testing, string flag, string validseq)
         {
             string S4 = "";
-            string sBuffer_Input = testing;
-            string[] split = sBuffer_Input.Split('\n');
-            string sBuffer_flag = flag;
-            string[] split1 = sBuffer_flag.Split('\n');
-            string sBuffer_flag1 = validseq;
-            string[] split2 = sBuffer_flag1.Split(' ');
+            string[] split = testing.Split('\n');
+            string[] split1 = flag.Split('\n');
+            string[] split2 = validseq.Split(' ');
             int flag2 = 0;
             for (int j = 0; j < split.Length; j++)
             {
@@ -31,10 +28,9 @@ namespace Binding_Sites_Prediction
                         s1 = s1 + split[i]+" ";
 
                     }
-                    string sBuffer_data = s1;
                     // The trailing space added above leaves an empty last element, which the loop
                     // bound of Length - 1 skips.
-                    string[] split3 = sBuffer_data.Split(' ');
+                    string[] split3 = s1.Split(' ');
                     
                         // Every row is written with label 1 and features numbered from 1, in the
                         // index:value form that SVM tools read.
@@ -56,8 +52,7 @@ namespace Binding_Sites_Prediction
                         s1 = s1 + split[j+i] + " ";
 
                     }
-                    string sBuffer_data = s1;
-                    string[] split3 = sBuffer_data.Split(' ');
+                    string[] split3 = s1.Split(' ');
                   
                         S4 = S4 + "1" + " ";
                         for (int i = 0; i < split3.Length - 1; i++)
@@ -81,8 +76,7 @@ namespace Binding_Sites_Prediction
                         s1 = s1 + split[i] + " ";
 
                     }
-                    string sBuffer_data = s1;
-                    string[] split3 = sBuffer_data.Split(' ');
+                    string[] split3 = s1.Split(' ');
                  
                         S4 = S4 + "1" + " ";
 
