@@ -6,7 +6,6 @@ namespace Binding_Sites_Prediction
 {
     partial class GetASA
     {  
-        private string str="";
         private string[] seqs=null, length_chains=null;
 
         #region HBDLL4(1)
@@ -356,7 +355,7 @@ namespace Binding_Sites_Prediction
             return CASA;
         }
 
-        private string MaxASA="",ASA="",CASA="";
+        private string MaxASA="",CASA="";
 
         /// <summary>
         /// Returns the ATOM records of each chain letter in name_chains, one text per chain, in
