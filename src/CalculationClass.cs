@@ -252,7 +252,7 @@ namespace Binding_Sites_Prediction
         /// </summary>
         public string conservation(string header)
         {
-            string consvationdata = "";
+            string conservationdata = "";
             string mypath = AppDomain.CurrentDomain.BaseDirectory + "\\DAT\\SeqConservation.dat";
             StreamReader myfile = new StreamReader(mypath, System.Text.Encoding.Default);
             string result;
@@ -260,11 +260,11 @@ namespace Binding_Sites_Prediction
             {
                 if (result.StartsWith(header))
                 {
-                    consvationdata = consvationdata + result.Substring(8) + "\n";
+                    conservationdata = conservationdata + result.Substring(8) + "\n";
                 }
             }
             myfile.Close();
-            return consvationdata;
+            return conservationdata;
         }
      
         /// <summary>

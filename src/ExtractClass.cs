@@ -50,14 +50,14 @@ namespace Binding_Sites_Prediction
             }
             tr.Close();
 
-            string[] seqresAndSEQRES = seqres.Split(' ');
+            string[] residue_names = seqres.Split(' ');
 
             //提取氨基酸
-            for (int i = 0; i < seqresAndSEQRES.Length; i++)
+            for (int i = 0; i < residue_names.Length; i++)
             {
                 // Only the twenty standard three-letter names become one-letter codes; any other
                 // name adds nothing, so the sequence shortens.
-                switch (seqresAndSEQRES[i])
+                switch (residue_names[i])
                 {
                     case "ALA":
                         outPut = outPut + "A ";

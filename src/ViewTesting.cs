@@ -11,7 +11,7 @@ public class ViewTesting : System.Windows.Forms.Form{
 	private System.Windows.Forms.RichTextBox richTextBox1;
 	private System.ComponentModel.IContainer components = null;
 	
-	public ViewTesting(string str1)
+	public ViewTesting(string testing)
 	{
 		//
 		// The InitializeComponent() call is required for Windows Forms designer support.
@@ -19,7 +19,7 @@ public class ViewTesting : System.Windows.Forms.Form{
 		InitializeComponent();
 		// testingdata is set once here and only copied into the text box; changing the field later
 		// does not update what is shown.
-		testingdata = str1;
+		testingdata = testing;
 		
 	    richTextBox1.Text = testingdata;
 	}
